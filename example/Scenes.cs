@@ -14,10 +14,9 @@ public static class Scenes
             Host.Register(level, Level);
     }
 
-    /// <summary>Starts the game afresh on the scene and runs its first frame, as the player sees it before any touch.</summary>
+    /// <summary>Starts the game on the scene and runs its first frame, as the player sees it before any touch.</summary>
     public static void Start(string scene)
     {
-        Host.Reset();
         Register();
         Host.Load(scene);
         Host.Frame(0.02f);

@@ -21,6 +21,7 @@ public class MenuSystem : MonoBehaviour {
                 Localization.language = "English";                     
             
             PlayerPrefs.SetInt("SystemLanguage", 1);
+            PlayerPrefs.SetString("Language", Localization.language);
         }
         else        
             Localization.language = PlayerPrefs.GetString("Language");
