@@ -37,6 +37,7 @@ public class PauseSystem : MonoBehaviour {
         // The static OnSlowMotion uses this instance, so it has to be set before any slow-motion
         // call.
         instance = this;
+        EasyFader.instanceStartFadeOut(Color.white, 0.1f);
 
         AudioController.PlayMusicPlaylist();
         // Uses the language chosen in the menu.
