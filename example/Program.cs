@@ -72,7 +72,7 @@ public static class Program
         if (shown != null)
         {
             Console.WriteLine(name + " at " + shown.transform.position);
-            foreach (Component component in shown.GetComponents<Component>())
+            foreach (Component component in shown.GetComponents<Component>().Where(c => !(c is Transform)))
                 Console.WriteLine("  " + component.GetType().Name + string.Concat(component.GetType().GetFields()
                     .Where(f => f.Name != "gameObject").Select(f => " " + f.Name + "=" + Text(f.GetValue(component)))));
             return;
