@@ -11,12 +11,8 @@ namespace UnityEngine
     {
         public virtual string name { get; set; }
 
-        public static Object Instantiate(Object original)
-        {
-            Object copy = original is GameObject ? new GameObject() : new Object();
-            copy.name = original.name + "(Clone)";
-            return copy;
-        }
+        /// <summary>The copy of a blank placeholder object: an empty object in the scene.</summary>
+        public static Object Instantiate(Object original) => new GameObject(original.name + "(Clone)");
     }
 
     public class GameObject : Object
