@@ -75,22 +75,22 @@ namespace UnityEngine
             foreach (Component component in Components().Where(c => !c.started && Enabled(c)))
             {
                 component.started = true;
-                object start = Invoke(component, "Start");
+                object start = Call(component, "Start").result;
                 if (start is IEnumerator routine)
                     StartCoroutine(routine);
             }
             foreach (Component component in Components().Where(c => c.started && Enabled(c)))
-                Invoke(component, "Update");
+                Call(component, "Update");
             foreach (var entry in coroutines.ToList())
                 if (entry.frame < Time.frameCount && entry.until <= Time.time && coroutines.Remove(entry))
                     StartCoroutine(entry.routine);
             foreach (Component component in Components().Where(c => c.started && Enabled(c)))
-                Invoke(component, "OnGUI");
+                Call(component, "OnGUI");
 
             if (pendingLevel != null)
             {
                 foreach (Component component in Components().Where(Enabled))
-                    Invoke(component, "OnDisable");
+                    Call(component, "OnDisable");
                 objects.Clear();
                 coroutines.Clear();
                 Console.WriteLine("Loading level " + pendingLevel);
@@ -109,23 +109,21 @@ namespace UnityEngine
 
         internal static void Wake(Component component)
         {
-            Invoke(component, "Awake");
+            Call(component, "Awake");
             if (Enabled(component))
-                Invoke(component, "OnEnable");
+                Call(component, "OnEnable");
         }
 
-        /// <summary>Calls the method, public or private, with the value if it takes one; false when there is none.</summary>
-        internal static bool Call(Component component, string method, object value)
+        /// <summary>
+        /// Calls the method, public or private, with the value if it takes one; found is false when
+        /// the component has none.
+        /// </summary>
+        internal static (bool found, object result) Call(Component component, string method, object value = null)
         {
             MethodInfo info = component.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                 .FirstOrDefault(m => m.Name == method && m.GetParameters().Length <= 1);
-            info?.Invoke(component, BindingFlags.DoNotWrapExceptions, null, info.GetParameters().Length == 0 ? null : new[] { value }, null);
-            return info != null;
+            return (info != null, info?.Invoke(component, BindingFlags.DoNotWrapExceptions, null, info.GetParameters().Length == 0 ? null : new[] { value }, null));
         }
-
-        static object Invoke(Component component, string method) =>
-            component.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes)
-                ?.Invoke(component, BindingFlags.DoNotWrapExceptions, null, null, null);
 
         static bool Enabled(Component component) => !(component is Behaviour behaviour) || behaviour.enabled;
 

@@ -56,7 +56,7 @@ namespace UnityEngine
         {
             bool received = false;
             foreach (Component component in components.ToList())
-                if (Host.Call(component, methodName, value))
+                if (Host.Call(component, methodName, value).found)
                     received = true;
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Console.WriteLine("SendMessage " + methodName + " has no receiver!");
