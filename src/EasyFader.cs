@@ -59,8 +59,10 @@ public class EasyFader : MonoBehaviour
     }
     void OnGUI()
     {
-        // Alpha moves by speed per second, so a speed of 0.2 crosses from 0 to 1 in 5 seconds.
-        alpha += fadeDir * fadeSpeed * Time.deltaTime;
+        // Alpha moves by speed per second, so a speed of 0.2 crosses from 0 to 1 in 5 seconds; OnGUI
+        // runs for each GUI event, so it moves on repaint only.
+        if (Event.current.type == EventType.Repaint)
+            alpha += fadeDir * fadeSpeed * Time.deltaTime;
         alpha = Mathf.Clamp01(alpha);
 
         // A lower GUI.depth draws on top, so -1 covers GUI drawn at higher depth.

@@ -84,8 +84,13 @@ namespace UnityEngine
             foreach (var entry in coroutines.ToList())
                 if (entry.frame < Time.frameCount && entry.until <= Time.time && coroutines.Remove(entry))
                     StartCoroutine(entry.routine);
-            foreach (Component component in Components().Where(c => c.started && Enabled(c)))
-                Call(component, "OnGUI");
+            // As in Unity, OnGUI runs once for each GUI event of the frame: layout, then repaint.
+            foreach (EventType type in new[] { EventType.Layout, EventType.Repaint })
+            {
+                Event.current = new Event { type = type };
+                foreach (Component component in Components().Where(c => c.started && Enabled(c)))
+                    Call(component, "OnGUI");
+            }
 
             if (pendingLevel != null)
             {

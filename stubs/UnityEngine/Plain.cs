@@ -1,4 +1,4 @@
-// Plain stand-ins for Unity's renderer, physics and audio: GUI, Texture, Texture2D, Resources,
+// Plain stand-ins for Unity's renderer, physics and audio: GUI, Event, Texture, Texture2D, Resources,
 // Camera, AudioSource, ParticleSystem, Mesh, Physics, Collision, Rigidbody, CharacterController,
 // WaitForSeconds. Nothing is drawn or heard; bodies move by their velocity with no gravity or
 // collisions.
@@ -13,6 +13,15 @@ namespace UnityEngine
 
         public static void DrawTexture(Rect position, Texture image) { }
     }
+
+    /// <summary>The GUI event that OnGUI is handling.</summary>
+    public class Event
+    {
+        public static Event current;
+        public EventType type;
+    }
+
+    public enum EventType { Layout, Repaint }
 
     public class Texture : Object { }
 
