@@ -51,6 +51,7 @@ public class LogoSystem : MonoBehaviour {
     public void StartText()
     {
         Enable = true;
+        SaveLetter.Clear();
 
         // Random.Range with ints excludes the maximum, so only the first three effects are picked,
         // and the inspector value is replaced.

@@ -96,6 +96,13 @@ public class MenuTests : GameTest
         Assert.False(Get<CreditsSystem>("Credits").Enable);
         Do("wait 0.3");
         Assert.True(Get<CreditsSystem>("Credits").Enable);
+
+        // Started again and again, whichever effect each start picks, the title is revealed afresh.
+        for (int run = 0; run < 20; run++)
+        {
+            Do("send CreditsTitle StartText", "wait 0.8");
+            Assert.Equal("CREDITS", Get<UILabel>("CreditsTitle").text);
+        }
     }
 
     [Fact]
