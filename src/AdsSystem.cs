@@ -20,6 +20,8 @@ public class AdsSystem : MonoBehaviour
     void Start()
     {
         instance = this;
+        // The banner belongs to this instance, so a reloaded level creates its own.
+        CreateBanner = false;
         GoogleMobileAd.Init("YOUR_BANNER_AD_UNIT_ID", IPhoneID);
         GoogleMobileAd.SetInterstisialsUnitID("YOUR_INTERSTITIAL_AD_UNIT_ID", IPhoneID);
         GoogleMobileAd.StartInterstitialAd();              

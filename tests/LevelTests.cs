@@ -97,6 +97,11 @@ public class LevelTests : GameTest
         Do("wait 1.5");
         Assert.Contains("Loading level Level2", Output.ToString());
         Assert.Equal("Level2", Application.loadedLevelName);
+
+        // The reloaded level pauses again, with a banner of its own.
+        Do("touch Pause");
+        Assert.Equal(0, Time.timeScale);
+        Assert.Equal(2, Output.ToString().Split("Banner created").Length - 1);
     }
 
     [Fact]
