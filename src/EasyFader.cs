@@ -163,12 +163,16 @@ public class EasyFader : MonoBehaviour
 
 
 
+    static Texture2D whiteTexture;
     /// <summary>
     /// One white texel stretched over the screen; its colour and alpha come from GUI.color.
     /// </summary>
     static Texture2D CreateTexture()
     {
-        Texture2D m = new Texture2D(1, 1);
+        // Made once and shared by every fade.
+        if (whiteTexture != null)
+            return whiteTexture;
+        Texture2D m = whiteTexture = new Texture2D(1, 1);
         m.SetPixel(0, 0, Color.white);
         m.SetPixel(1, 0, Color.white);
         m.SetPixel(0, 1, Color.white);

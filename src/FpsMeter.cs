@@ -30,7 +30,8 @@ public class FpsMeter : MonoBehaviour {
 
     void Update()
     {
-        if (Enable)
+        // Paused frames (deltaTime 0) are skipped: 0/0 would make the reading NaN.
+        if (Enable && Time.deltaTime > 0)
         {
             timeleft -= Time.deltaTime;
             // Adds this frame's rate scaled by timeScale, so slow motion lowers the reading; at
