@@ -43,7 +43,7 @@ public class EasyFader : MonoBehaviour
         fadeSpeed = speed;
         fadeColor = color;
         fadeOutTexture = CreateTexture();
-        Target = target; ;
+        Target = target;
         Message = message;
         new GameObject() { name = "TibersFadeInOut" }.AddComponent<EasyFader>();
     }
@@ -119,8 +119,7 @@ public class EasyFader : MonoBehaviour
 
     public static void FadeIn(Color color, float speed)
     {
-        Texture2D texture = CreateTexture();
-        FadeIn(color, speed, texture);
+        FadeIn(color, speed, CreateTexture());
     }
 
 
@@ -151,13 +150,12 @@ public class EasyFader : MonoBehaviour
         fadeColor = color;
         fadeOutTexture = texture;
         Target = target;
-        Message = message; ;
+        Message = message;
     }
 
     public static void FadeOut(Color color, float speed)
     {
-        Texture2D texture = CreateTexture();
-        FadeOut(color, speed, texture);
+        FadeOut(color, speed, CreateTexture());
     }
 
 

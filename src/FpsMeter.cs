@@ -18,7 +18,7 @@ public class FpsMeter : MonoBehaviour {
 
     private void Start()
     {
-        Enable = PlayerPrefs.GetInt("FpsMeter", 0) == 1 ? true : false;
+        Enable = PlayerPrefs.GetInt("FpsMeter", 0) == 1;
         nLabel.enabled = Enable;
 
         // When off, the label is also made fully transparent, not just disabled.
@@ -36,7 +36,7 @@ public class FpsMeter : MonoBehaviour {
             timeleft -= Time.deltaTime;
             // Adds this frame's rate scaled by timeScale, so slow motion lowers the reading; at
             // deltaTime 0.02 and timeScale 1 this adds 50.
-            accum += Time.timeScale / Time.deltaTime; ;
+            accum += Time.timeScale / Time.deltaTime;
             ++frames;
             // Interval ended - update GUI text and start new interval
             if (timeleft <= 0.0)

@@ -19,7 +19,7 @@ public class SelectLevelsSystem : MonoBehaviour {
         {
             // Level N opens once "LevelN-1" is stored as 1, so label 3 checks "Level2"; locked
             // levels show at half alpha.
-            OpenLevel = PlayerPrefs.GetInt("Level" + (Level - 1), 0) == 1 ? true : false;
+            OpenLevel = PlayerPrefs.GetInt("Level" + (Level - 1), 0) == 1;
             if(!OpenLevel)        
                 Label.color = new Color(Label.color.r, Label.color.g, Label.color.b, 0.5f);
         }
