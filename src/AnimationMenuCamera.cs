@@ -14,7 +14,7 @@ public class AnimationMenuCamera : MonoBehaviour {
     /// Starts at 1, so the first tween goes to the second waypoint; the array needs at least two
     /// entries.
     /// </summary>
-    int i = 1;
+    int WaypointIndex = 1;
 	// Use this for initialization
 	void Start () {
         _transform = transform;
@@ -28,8 +28,8 @@ public class AnimationMenuCamera : MonoBehaviour {
         // Speed is each leg's duration in seconds; false means the targets are absolute, not
         // relative.
         HOTween.To(_transform, Speed, new TweenParms()
-            .Prop("position", Waipoints[i].position, false)
-            .Prop("rotation", Waipoints[i].rotation, false)
+            .Prop("position", Waipoints[WaypointIndex].position, false)
+            .Prop("rotation", Waipoints[WaypointIndex].rotation, false)
             .Ease(_Animation)
             .OnComplete(NextWaypoint));
         print("sa");
@@ -37,10 +37,10 @@ public class AnimationMenuCamera : MonoBehaviour {
     void NextWaypoint()
     {       
         // Wraps after the last waypoint: with three waypoints the order is 1, 2, 0, 1 and so on.
-        if(Waipoints.Length > i+1)
-            i += 1;
+        if(Waipoints.Length > WaypointIndex+1)
+            WaypointIndex += 1;
         else
-            i=0;
+            WaypointIndex=0;
 
         PlayAnimation();               
     }	

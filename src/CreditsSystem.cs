@@ -60,9 +60,9 @@ public class CreditsSystem : MonoBehaviour {
         // Each drag eases the speed toward a fifth of the vertical delta.
         DragSpeed = Mathf.Lerp(DragSpeed, delta.y/5, Time.deltaTime );
     }
-    void OnPress(bool s)
+    void OnPress(bool isPressed)
     {
-        isDrag = s;
+        isDrag = isPressed;
     }
 	
 }

@@ -153,7 +153,7 @@ public class LogoSystem : MonoBehaviour {
     {
         int SaveNumer = 0;
 
-        bool Load = true;
+        bool isNew = true;
 
         switch (Effect)
         {
@@ -165,10 +165,10 @@ public class LogoSystem : MonoBehaviour {
         for (int i = 0; i < SaveLetter.Count; i++)
         {
             if (SaveLetter[i] == SaveNumer)
-                Load = false;
+                isNew = false;
         }
 
-        if (Load)
+        if (isNew)
             SaveLetter.Add(SaveNumer);
         else
             SaveLetters();

@@ -201,7 +201,7 @@ public class Sphere : MonoBehaviour {
         FlyPosition.Clear();
         for (int a = 0; a < PathPosition.Count; a++) {
             // The path is fixed in world space here, so turning during flight does not bend it.
-            FlyPosition.Add(Player.transform.TransformPoint(PathPosition[a]));
+            FlyPosition.Add(Player.TransformPoint(PathPosition[a]));
         }
         SmoothFlyPlayer.transform.position = Player.position;
         // Detached so the trail stays in place while the player moves along it.

@@ -5,23 +5,23 @@ public class SphereRootScript : MonoBehaviour {
 public bool isForce;
 public float ForceAdded;	
 
-	Transform p;
-	Rigidbody r;
+	Transform mTransform;
+	Rigidbody mRigidbody;
 	// Use this for initialization
 	void Start () {
-		p = transform;
-        r = p.GetComponent<Rigidbody>();
+		mTransform = transform;
+        mRigidbody = mTransform.GetComponent<Rigidbody>();
 	}
 	
 	void OnCollisionEnter(Collision collision) {
-		AudioController.Play ("Spherehit",p.transform.position, null);
+		AudioController.Play ("Spherehit",mTransform.position, null);
 	}
 	/// <summary>
 	/// On leaving a contact, the ball gets an impulse along its velocity, scaled by ForceAdded.
 	/// </summary>
 	void OnCollisionExit(Collision collision) {
 	if (isForce) {
-	r.AddForce (r.velocity*ForceAdded, ForceMode.Impulse);
+	mRigidbody.AddForce (mRigidbody.velocity*ForceAdded, ForceMode.Impulse);
 	}
 	}
 }
